@@ -101,9 +101,7 @@ namespace ParameterSetupPlugin
             if (string.IsNullOrEmpty(paramName))
                 return null;
 
-            // Only the stored name is upper-cased, so a lookup matches only when paramName is
-            // already upper case; "roll_p" never matches an entry named "ROLL_P".
-            return metaDataCollection.Find(x => x.Name.ToUpper().Equals(paramName));
+            return metaDataCollection.Find(x => x.Name.ToUpper().Equals(paramName.ToUpper()));
         }
     }
 }

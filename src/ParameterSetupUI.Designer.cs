@@ -33,6 +33,7 @@ namespace ParameterSetupPlugin
         private DarkTextBox TB_ParamValue;
         private Panel panel1;
         private DarkButton BTN_SetParam;
+        private DarkButton BTN_ResetTodefault;
         private Panel panel3;
         private DarkLabel LBL_LongDescription;
         private DarkLabel LBL_ParamName;
@@ -306,13 +307,14 @@ namespace ParameterSetupPlugin
             BTN_SaveToFile.Click += this.BTN_SaveToFile_Click;
             Resize += this.ParameterSetupUI_Resize;
             BTN_SetParam.Click += this.BTN_SetParam_Click;
+            BTN_ResetTodefault.Click += this.BTN_ResetTodefault_Click;
             paramDataGrid.CellClick += ParamDataGrid_CellClick;
             TB_FilterTextBox.TextChanged += TB_FilterTextBox_TextChanged;
         }
 
         private void BTN_SaveToFile_Click(object sender, EventArgs e)
         {
-            if (paramDataGrid.Rows.Count <= 1)
+            if (paramDataGrid.Rows.Count == 0)
             {
                 DarkUI.Forms.DarkMessageBox.ShowInformation(L.GetResourceValue("Table is empty. Please refresh list first.") ?? "", "");
                 return;
@@ -592,6 +594,7 @@ namespace ParameterSetupPlugin
             this.panel1 = new Panel();
             this.LBL_ParamName = new DarkLabel();
             this.BTN_SetParam = new DarkButton();
+            this.BTN_ResetTodefault = new DarkButton();
             this.BottomControls = new Panel();
             this.BTN_Refresh = new DarkButton();
             this.BTN_SaveToFile = new DarkButton();
@@ -709,7 +712,7 @@ namespace ParameterSetupPlugin
             this.InfoContainer.Dock = DockStyle.Right;
             this.InfoContainer.Location = new System.Drawing.Point(608, 10);
             this.InfoContainer.Name = "InfoContainer";
-            this.InfoContainer.Size = new System.Drawing.Size(250, 539);
+            this.InfoContainer.Size = new System.Drawing.Size(350, 539);
             this.InfoContainer.TabIndex = 1;
             // 
             // panel3
@@ -736,6 +739,7 @@ namespace ParameterSetupPlugin
             // panel2
             // 
             this.panel2.Controls.Add(this.LBL_Units);
+            this.panel2.Controls.Add(this.BTN_ResetTodefault);
             this.panel2.Controls.Add(this.BTN_SetParam);
             this.panel2.Controls.Add(this.TB_ParamValue);
             this.panel2.Dock = DockStyle.Top;
@@ -796,6 +800,16 @@ namespace ParameterSetupPlugin
             this.BTN_SetParam.Size = new System.Drawing.Size(83, 20);
             this.BTN_SetParam.TabIndex = 0;
             BTN_SetParam.Text = L.GetResourceValue("Set value");
+            // 
+            // BTN_ResetTodefault
+            // 
+            this.BTN_ResetTodefault.Dock = DockStyle.Right;
+            this.BTN_ResetTodefault.Location = new System.Drawing.Point(155, 7);
+            this.BTN_ResetTodefault.Name = "BTN_ResetTodefault";
+            this.BTN_ResetTodefault.Padding = new Padding(5);
+            this.BTN_ResetTodefault.Size = new System.Drawing.Size(105, 20);
+            this.BTN_ResetTodefault.TabIndex = 1;
+            BTN_ResetTodefault.Text = L.GetResourceValue("Reset to default");
             // 
             // BottomControls
             // 

@@ -2,12 +2,14 @@ using gdGCS;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -128,6 +130,46 @@ namespace ParameterSetupPlugin.Tests
             WaitFor(() => refresh.Text == "Cancel");
             WaitFor(() => refresh.Text == "Refresh");
             return Get<DataGridView>(ui, "paramDataGrid");
+        }
+
+        /// <summary>
+        /// Clicks the named parameter's row as the mouse does.
+        /// </summary>
+        public static void Click(ParameterSetupUI ui, string name)
+        {
+            DataGridView grid = Get<DataGridView>(ui, "paramDataGrid");
+            int row = grid.Rows.Cast<DataGridViewRow>().Single(r => name.Equals(r.Cells[0].Value)).Index;
+            Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+            MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + cell.Height / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+            {
+                typeof(DataGridView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { mouse });
+            }
+        }
+
+        /// <summary>
+        /// Clicks the button and answers the modal dialog that it shows; gives the dialog's texts,
+        /// or null where none showed.
+        /// </summary>
+        public static string[] ClickThroughDialog(ParameterSetupUI ui, string button, Action<Form> answer)
+        {
+            string[] texts = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        texts = new[] { dialog.Text }.Concat(Descendants(dialog).Select(c => c.Text)).ToArray();
+                        answer(dialog);
+                    }
+                };
+                timer.Start();
+                Get<Button>(ui, button).PerformClick();
+            }
+            return texts;
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using gdGCS;
 using gdGCS.GDCommon;
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -83,6 +84,48 @@ namespace ParameterSetupPlugin.Tests
                     new[] { "CAL_ACC0_ID | 1310988 | ", "MC_ROLL_P | 6.5 | Roll P gain", "NAV_RCL_ACT | 2 | RC loss action", $"_HASH_CHECK | {hash} | " },
                     Rows(ui));
                 Assert.Equal(hash, Utilities.Settings.Instance["_HASH_CHECK"]);
+            });
+        }
+
+        [Fact]
+        public void ResetToDefault_FillsTheValueBoxWithTheSelectedRowsDefaultToItsDecimalPlaces()
+        {
+            OnUiThread(() =>
+            {
+                Connect();
+                ParameterSetupUI ui = Open();
+                Refresh(ui);
+                Click(ui, "MC_ROLL_P");
+                Get<Button>(ui, "BTN_ResetTodefault").PerformClick();
+                Assert.Equal("6.50", Get<TextBox>(ui, "TB_ParamValue").Text);
+            });
+        }
+
+        [Fact]
+        public void FindMetaByParamName_FindsANameInAnyCase()
+        {
+            Assert.Equal("Roll P gain", ParamMetaData.GetInstance().FindMetaByParamName("mc_Roll_p").ShortDesc);
+        }
+
+        [Fact]
+        public void SaveBackup_SavesATableFilteredToOneRow()
+        {
+            OnUiThread(() =>
+            {
+                Connect();
+                ParameterSetupUI ui = Open();
+                Refresh(ui);
+                Get<TextBox>(ui, "TB_FilterTextBox").Text = "roll";
+                Assert.Single(Rows(ui));
+
+                string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".params");
+                ClickThroughDialog(ui, "BTN_SaveToFile", dialog =>
+                {
+                    Descendants(dialog).OfType<ComboBox>().Single(c => c.Text == "backup").Text = path;
+                    Descendants(dialog).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                });
+                Assert.True(File.Exists(path));
+                File.Delete(path);
             });
         }
     }
