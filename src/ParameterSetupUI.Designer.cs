@@ -277,6 +277,7 @@ namespace ParameterSetupPlugin
             else
             {
                 this.LBL_LongDescription.Text = L.GetResourceValue("Description is missing");
+                this.LBL_Units.Text = string.Empty;
             }
 
             switch (MainView.MavInterface.MAV.param[paramName].Type)
@@ -497,13 +498,14 @@ namespace ParameterSetupPlugin
         {
             DataGridViewSelectedRowCollection selectedRows = paramDataGrid.SelectedRows;
 
-            if (selectedRows.Count != 1)
+            if (selectedRows.Count != 1 || e.RowIndex < 0)
             {
                 // Not on sive parameter
                 return;
             }
 
-            int rowToDelete = selectedRows[0].Index;
+            // The clicked row: under Mono the selection changes only after CellClick.
+            int rowToDelete = e.RowIndex;
             string parameterName = paramDataGrid.Rows[rowToDelete].Cells[0].Value.ToString();
 
             Metadata paramMetaData = this.MetaDataInstance.FindMetaByParamName(parameterName as string);

@@ -1,8 +1,10 @@
 using gdGCS;
 using gdGCS.GDCommon;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static ParameterSetupPlugin.Tests.Harness;
@@ -108,24 +110,126 @@ namespace ParameterSetupPlugin.Tests
         }
 
         [Fact]
-        public void SaveBackup_SavesATableFilteredToOneRow()
+        public void Filter_KeepsTheRowsWhoseNamesContainTheTextInAnyCase()
         {
             OnUiThread(() =>
             {
                 Connect();
                 ParameterSetupUI ui = Open();
                 Refresh(ui);
+                TextBox filter = Get<TextBox>(ui, "TB_FilterTextBox");
+
+                filter.Text = "aC";
+                Assert.Equal(new[] { "CAL_ACC0_ID", "NAV_RCL_ACT" }, Rows(ui).Select(r => r.Split(' ')[0]));
+                filter.Text = "";
+                Assert.Equal(4, Rows(ui).Length);
+            });
+        }
+
+        [Fact]
+        public void ClickingARow_ShowsItsDetailsOrThatTheDescriptionIsMissing()
+        {
+            OnUiThread(() =>
+            {
+                Connect();
+                ParameterSetupUI ui = Open();
+                Refresh(ui);
+                Func<string, string> text = name => Get<Control>(ui, name).Text;
+
+                Click(ui, "MC_ROLL_P");
+                Assert.Equal(new[] { "MC_ROLL_P", "6.5", "1/s" }, new[] { text("LBL_ParamName"), text("TB_ParamValue"), text("LBL_Units") });
+                Assert.Equal(
+                    "Description:\nRoll P gain\n\nRoll angle error as a roll rate setpoint.\n\nMin :0\nMax :12\nDefault :6.5\n",
+                    text("LBL_LongDescription").Replace(Environment.NewLine, "\n"));
+
+                Click(ui, "CAL_ACC0_ID");
+                Assert.Equal(new[] { "CAL_ACC0_ID", "1310988", "", "Description is missing" },
+                    new[] { text("LBL_ParamName"), text("TB_ParamValue"), text("LBL_Units"), text("LBL_LongDescription") });
+            });
+        }
+
+        [Fact]
+        public void SetValue_SendsTheTypedValueOrSaysWhyItCannot()
+        {
+            OnUiThread(() =>
+            {
+                SimulatedVehicle vehicle = Connect();
+                ParameterSetupUI ui = Open();
+                Refresh(ui);
+                TextBox value = Get<TextBox>(ui, "TB_ParamValue");
+                Func<string, double> onVehicle = name => vehicle.Parameters.Single(p => p.Name == name).Value;
+
+                Click(ui, "NAV_RCL_ACT");
+                value.Text = "4,0";
+                Get<Button>(ui, "BTN_SetParam").PerformClick();
+                Click(ui, "MC_ROLL_P");
+                value.Text = "7,25";
+                Get<Button>(ui, "BTN_SetParam").PerformClick();
+                Assert.Equal(new[] { 4, 7.25 }, new[] { onVehicle("NAV_RCL_ACT"), onVehicle("MC_ROLL_P") });
+                Assert.Contains("MC_ROLL_P | 7.25 | Roll P gain", Rows(ui));
+                Assert.Contains("NAV_RCL_ACT | 4 | RC loss action", Rows(ui));
+
+                value.Text = "seven";
+                Assert.Contains("Set parameter failed", ClickThroughDialog(ui, "BTN_SetParam", dialog => dialog.Close()));
+                Assert.Equal(7.25, onVehicle("MC_ROLL_P"));
+                Assert.Contains("MC_ROLL_P | 7.25 | Roll P gain", Rows(ui));
+
+                MainView.MavInterface = new MAVLinkInterface { Vehicle = vehicle };
+                value.Text = "8";
+                string[] message = ClickThroughDialog(ui, "BTN_SetParam", dialog => dialog.Close());
+                Assert.Contains(message, m => m.EndsWith("please refresh parameter list."));
+                Assert.Equal(7.25, onVehicle("MC_ROLL_P"));
+            });
+        }
+
+        [Fact]
+        public void SaveBackup_WritesTheVehiclesListOnceTheTableHasARow()
+        {
+            OnUiThread(() =>
+            {
+                MainView.MavInterface = new MAVLinkInterface();
+                ParameterSetupUI ui = Open();
+                string[] message = ClickThroughDialog(ui, "BTN_SaveToFile", dialog => dialog.Close());
+                Assert.Contains("Table is empty. Please refresh list first.", message);
+
+                Connect();
+                Refresh(ui);
                 Get<TextBox>(ui, "TB_FilterTextBox").Text = "roll";
                 Assert.Single(Rows(ui));
-
                 string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".params");
-                ClickThroughDialog(ui, "BTN_SaveToFile", dialog =>
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
                 {
-                    Descendants(dialog).OfType<ComboBox>().Single(c => c.Text == "backup").Text = path;
-                    Descendants(dialog).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-                });
-                Assert.True(File.Exists(path));
+                    ClickThroughDialog(ui, "BTN_SaveToFile", dialog =>
+                    {
+                        Descendants(dialog).OfType<ComboBox>().Single(c => c.Text == "backup").Text = path;
+                        Descendants(dialog).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                    });
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
+
+                string[] saved = File.ReadAllLines(path);
                 File.Delete(path);
+                Assert.Equal("# Onboard parameters for Vehicle 1", saved[0]);
+                Assert.Equal(
+                    File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "test.params")).Where(l => !l.StartsWith("#")),
+                    saved.Where(l => !l.StartsWith("#")));
+            });
+        }
+
+        [Fact]
+        public void Close_TakesTheDocumentOutOfTheHost()
+        {
+            OnUiThread(() =>
+            {
+                ParameterSetupUI ui = Open();
+                Get<Button>(ui, "BTN_Close").PerformClick();
+                Assert.True(ui.IsDisposed);
+                Assert.Empty(Documents());
             });
         }
     }
