@@ -123,13 +123,12 @@ namespace ParameterSetupPlugin.Tests
         /// <summary>
         /// Clicks Refresh and waits until the list is read.
         /// </summary>
-        public static DataGridView Refresh(ParameterSetupUI ui)
+        public static void Refresh(ParameterSetupUI ui)
         {
             Button refresh = Get<Button>(ui, "BTN_Refresh");
             refresh.PerformClick();
             WaitFor(() => refresh.Text == "Cancel");
             WaitFor(() => refresh.Text == "Refresh");
-            return Get<DataGridView>(ui, "paramDataGrid");
         }
 
         /// <summary>
