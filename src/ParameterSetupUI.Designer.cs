@@ -193,10 +193,15 @@ namespace ParameterSetupPlugin
                         );
                 }
 
+                // Only a complete list is kept as current; a cancelled or timed out read forgets the hash.
                 var hashParam = MainView.MavInterface.MAV.param.FirstOrDefault(p => p.Name.Equals("_HASH_CHECK"));
-                if (hashParam != null)
+                if (hashParam != null && MainView.MavInterface.MAV.param.Count >= paramCount)
                 {
                     Utilities.Settings.Instance["_HASH_CHECK"] = hashParam.Value.ToString();
+                }
+                else
+                {
+                    Utilities.Settings.Instance["_HASH_CHECK"] = null;
                 }
 
                 ControlPropertyHelper.SetControlPropertyThreadSafe(MainView.GetInstance().MainProgressBar,
@@ -424,18 +429,20 @@ namespace ParameterSetupPlugin
             {
                 case MAVLink.MAV_PARAM_TYPE.INT32:
                 case MAVLink.MAV_PARAM_TYPE.INT16:
+                case MAVLink.MAV_PARAM_TYPE.INT8:
                 case MAVLink.MAV_PARAM_TYPE.INT64:
                 case MAVLink.MAV_PARAM_TYPE.UINT64:
                 case MAVLink.MAV_PARAM_TYPE.UINT16:
                 case MAVLink.MAV_PARAM_TYPE.UINT32:
+                case MAVLink.MAV_PARAM_TYPE.UINT8:
 
                     var numberStringInt = TB_ParamValue.Text;
                     numberStringInt = numberStringInt.Replace(',', '.');
                     if (numberStringInt.Split(new char[] { '.' }).Length > 2)
                         return;
 
-                    if (int.TryParse(numberStringInt, System.Globalization.NumberStyles.Any,
-                            System.Globalization.CultureInfo.InvariantCulture, out int intValue))
+                    if (long.TryParse(numberStringInt, System.Globalization.NumberStyles.Any,
+                            System.Globalization.CultureInfo.InvariantCulture, out long intValue))
                     {
                         MainView.MavInterface.setParam(parameterName, intValue, false);
                         paramDataGrid.Rows[rowToDelete].Cells[1].Value = intValue;
@@ -544,6 +551,7 @@ namespace ParameterSetupPlugin
             if (!this.isLocked)
             {
                 // Read parameters in another thread to refresh UI during read process
+                this.isLocked = true;
                 this.cancelationToken = new System.Threading.CancellationTokenSource();
                 System.Threading.Tasks.Task.Run(
                     () =>

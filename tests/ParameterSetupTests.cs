@@ -54,6 +54,17 @@ namespace ParameterSetupPlugin.Tests
 
                 MainView.MavInterface.setParam("MC_ROLL_P", 7, false);
                 Assert.Equal(0, Get<DataGridView>(Open(), "paramDataGrid").Rows.Count);
+
+                // A read cancelled after the hash arrived leaves no hash that the part read would match.
+                ParameterSetupUI ui = Open();
+                Refresh(ui);
+                MainView.MavInterface.RequestParam("_HASH_CHECK");
+                Button refresh = Get<Button>(ui, "BTN_Refresh");
+                refresh.PerformClick();
+                WaitFor(() => MainView.MavInterface.MAV.param.Count == 1);
+                refresh.PerformClick();
+                WaitFor(() => refresh.Text == "Refresh");
+                Assert.Equal(0, Get<DataGridView>(Open(), "paramDataGrid").Rows.Count);
             });
         }
 
@@ -169,6 +180,12 @@ namespace ParameterSetupPlugin.Tests
                 Assert.Contains("MC_ROLL_P | 7.25 | Roll P gain", Rows(ui));
                 Assert.Contains("NAV_RCL_ACT | 4 | RC loss action", Rows(ui));
 
+                Click(ui, "NAV_RCL_ACT");
+                value.Text = "4,5";
+                Assert.Contains("Set parameter failed", ClickThroughDialog(ui, "BTN_SetParam", dialog => dialog.Close()));
+                Assert.Contains("NAV_RCL_ACT | 4 | RC loss action", Rows(ui));
+
+                Click(ui, "MC_ROLL_P");
                 value.Text = "seven";
                 Assert.Contains("Set parameter failed", ClickThroughDialog(ui, "BTN_SetParam", dialog => dialog.Close()));
                 Assert.Equal(7.25, onVehicle("MC_ROLL_P"));
