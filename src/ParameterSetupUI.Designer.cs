@@ -402,11 +402,11 @@ namespace ParameterSetupPlugin
 
             if (selectedRows.Count != 1)
             {
-                // Not on sive parameter
+                // Not a single parameter
                 return;
             }
-            int rowToDelete = selectedRows[0].Index;
-            string parameterName = paramDataGrid.Rows[rowToDelete].Cells[0].Value.ToString();
+            int rowIndex = selectedRows[0].Index;
+            string parameterName = paramDataGrid.Rows[rowIndex].Cells[0].Value.ToString();
 
             if (!MainView.GetInstance().IsConnected)
             {
@@ -445,7 +445,7 @@ namespace ParameterSetupPlugin
                             System.Globalization.CultureInfo.InvariantCulture, out long intValue))
                     {
                         MainView.MavInterface.setParam(parameterName, intValue, false);
-                        paramDataGrid.Rows[rowToDelete].Cells[1].Value = intValue;
+                        paramDataGrid.Rows[rowIndex].Cells[1].Value = intValue;
                     }
                     else
                     {
@@ -467,7 +467,7 @@ namespace ParameterSetupPlugin
                             System.Globalization.CultureInfo.InvariantCulture, out double realValue))
                     {
                         MainView.MavInterface.setParam(parameterName, realValue, false);
-                        paramDataGrid.Rows[rowToDelete].Cells[1].Value = realValue;
+                        paramDataGrid.Rows[rowIndex].Cells[1].Value = realValue;
                     }
                     else
                     {
@@ -487,12 +487,12 @@ namespace ParameterSetupPlugin
 
             if (selectedRows.Count != 1)
             {
-                // Not on sive parameter
+                // Not a single parameter
                 return;
             }
 
-            int rowToDelete = selectedRows[0].Index;
-            string parameterName = paramDataGrid.Rows[rowToDelete].Cells[0].Value.ToString();
+            int rowIndex = selectedRows[0].Index;
+            string parameterName = paramDataGrid.Rows[rowIndex].Cells[0].Value.ToString();
 
             Metadata paramMetaData = this.MetaDataInstance.FindMetaByParamName(parameterName);
             if (paramMetaData != null)
@@ -507,13 +507,13 @@ namespace ParameterSetupPlugin
 
             if (selectedRows.Count != 1 || e.RowIndex < 0)
             {
-                // Not on sive parameter
+                // Not a single parameter
                 return;
             }
 
             // The clicked row: under Mono the selection changes only after CellClick.
-            int rowToDelete = e.RowIndex;
-            string parameterName = paramDataGrid.Rows[rowToDelete].Cells[0].Value.ToString();
+            int rowIndex = e.RowIndex;
+            string parameterName = paramDataGrid.Rows[rowIndex].Cells[0].Value.ToString();
 
             Metadata paramMetaData = this.MetaDataInstance.FindMetaByParamName(parameterName as string);
             if (paramMetaData != null)
