@@ -54,9 +54,9 @@ namespace ParameterSetupPlugin
         private LanguageProvider L = new LanguageProvider(typeof(ParameterSetupUI));
 
         /// <summary>
-        /// Token of parameterList update cancellation
+        /// Source of the parameter list update cancellation
         /// </summary>
-        System.Threading.CancellationTokenSource cancelationToken = new System.Threading.CancellationTokenSource();
+        System.Threading.CancellationTokenSource cancellationTokenSource = new System.Threading.CancellationTokenSource();
 
         /// <summary>
         /// Constructor
@@ -552,19 +552,19 @@ namespace ParameterSetupPlugin
             {
                 // Read parameters in another thread to refresh UI during read process
                 this.isLocked = true;
-                this.cancelationToken = new System.Threading.CancellationTokenSource();
+                this.cancellationTokenSource = new System.Threading.CancellationTokenSource();
                 System.Threading.Tasks.Task.Run(
                     () =>
                     {
                         this.ToggleButtons(true);
-                        this.ReadAllParams(this.cancelationToken.Token);
+                        this.ReadAllParams(this.cancellationTokenSource.Token);
                         this.InitializeParameterTable();
                         this.ToggleButtons(false);
                     });
             }
             else
             {
-                cancelationToken.Cancel();
+                cancellationTokenSource.Cancel();
             }
         }
 
