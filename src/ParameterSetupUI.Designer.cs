@@ -156,7 +156,7 @@ namespace ParameterSetupPlugin
 
                 MainView.MavInterface.RequestParamList();
                 ushort paramCount = MainView.MavInterface.MAV.params_count;
-                DateTime reqTimerTimout = DateTime.Now;
+                DateTime lastRequestTime = DateTime.Now;
                 int tryCounter = 3;
                 int progressCounter = MainView.MavInterface.MAV.param.Count;
 
@@ -166,7 +166,7 @@ namespace ParameterSetupPlugin
                     System.Threading.Thread.Sleep(10);
                     if ((MainView.MavInterface.MAV.param.Count - progressCounter) == 0)
                     {
-                        if ((DateTime.Now - reqTimerTimout).TotalSeconds > 5)
+                        if ((DateTime.Now - lastRequestTime).TotalSeconds > 5)
                         {
                             if (tryCounter-- < 0)
                             {
@@ -175,7 +175,7 @@ namespace ParameterSetupPlugin
 
                             // Restart param list request.
                             MainView.MavInterface.RequestParamList();
-                            reqTimerTimout = DateTime.Now;
+                            lastRequestTime = DateTime.Now;
                         }
                     }
                     else
