@@ -122,7 +122,6 @@ namespace ParameterSetupPlugin
         /// <returns>true, if the stored hash matches the vehicle's hash</returns>
         private bool CheckParamHash()
         {
-            bool result = false;
             if (MainView.GetInstance().IsConnected && Utilities.Settings.Instance["_HASH_CHECK"] != null)
             {
                 string current_hash = Utilities.Settings.Instance["_HASH_CHECK"];
@@ -139,7 +138,7 @@ namespace ParameterSetupPlugin
                 }
             }
 
-            return result;
+            return false;
         }
 
         /// <summary>
@@ -223,11 +222,10 @@ namespace ParameterSetupPlugin
                 if (!string.IsNullOrEmpty(filter) && !parameter.Key.ToUpper().Contains(filter.ToUpper()))
                     continue;
 
-                string paramValue;
                 string description = "";
 
                 // Set value and initialize
-                paramValue = parameter.Value.ToString() ?? "";
+                string paramValue = parameter.Value.ToString();
                 Metadata paramMetaData = this.MetaDataInstance.FindMetaByParamName(parameter.Key.ToUpper());
                 if (paramMetaData != null)
                 {
@@ -239,8 +237,8 @@ namespace ParameterSetupPlugin
                         this.paramDataGrid.Rows.Add(
                         new object[]
                             {
-                                parameter.Key ?? "",
-                                paramValue ?? "",
+                                parameter.Key,
+                                paramValue,
                                 description ?? ""
                             });
                     });
@@ -515,7 +513,7 @@ namespace ParameterSetupPlugin
             int rowIndex = e.RowIndex;
             string parameterName = paramDataGrid.Rows[rowIndex].Cells[0].Value.ToString();
 
-            Metadata paramMetaData = this.MetaDataInstance.FindMetaByParamName(parameterName as string);
+            Metadata paramMetaData = this.MetaDataInstance.FindMetaByParamName(parameterName);
             if (paramMetaData != null)
             {
                 this.MapModelToUi(paramMetaData, parameterName);
